@@ -1,0 +1,217 @@
+using SELDABEX;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Management;
+using System.Windows.Forms;
+using System.Xml.Linq;
+
+namespace P2P;
+public partial class Form1 : FWin
+{
+    public Form1()
+    {
+        this.InitializeComponent();
+    }
+    private void Form1_Load(object d, EventArgs e)
+    {
+        ShowMax = false;
+        txtIp.Text = StringHelper.OjgU5v61jZ3MtsBkYX.rBUC6f7hDU().ToUpper();
+
+        // Clear first so the list shows only the saved entries, in their saved order.
+        lstAllowIp.Items.Clear();
+        string[] strArr = clsRDHReg.RdpAllowList;
+        for (int i = 0; i < strArr.Length; i++)
+        {
+            string s = strArr[i];
+            lstAllowIp.Items.Add(s);
+        }
+        // Load the mode after the list so the CheckedChanged check sees the filled list and does
+        // not reset the box.
+        bool e1 = clsRDHReg.RdpAllowEnable;
+        chkAllowOnly.Checked = e1;
+    }
+    private void lstAllowIp_KeyDown(object d, KeyEventArgs e)
+    {
+        // Remove Selected IP
+        bool flag = e.KeyCode == Keys.Delete;
+        if (flag)
+        {
+            RemoveSelectedItems();
+        }
+    }
+    /// <summary>
+    /// 添加IP
+    /// </summary>
+    /// <param name="d"></param>
+    /// <param name="e"></param>
+    private void btnAddIp_Click(object d, EventArgs e)
+    {
+        // Add IP
+        string text = txtIp.Text;
+        bool flag = text.Contains(ResourceStrings.OjNfvv593R(368));
+        if (!flag)
+        {
+            // The duplicate test is an exact string match, so entries that differ only in case or
+            // surrounding spaces both get added.
+            bool flag4 = lstAllowIp.Items.Contains(text);
+            if (flag4)
+            {
+                MessageBox.Show("IP已存在！");
+            }
+            else
+            {
+                bool flag2 = lstAllowIp.Items.Count > 0;
+                if (flag2)
+                {
+                    bool flag3 = lstAllowIp.Items[0] == "";
+                    if (flag3)
+                    {
+                        lstAllowIp.Items.Remove(lstAllowIp.Items[0]);
+                    }
+                }
+                lstAllowIp.Items.Add(text);
+                bool flag5 = lstAllowIp.Items.Count > 0;
+                if (flag5)
+                {
+                    // Checking the box here raises chkAllowOnly_CheckedChanged; the list now has
+                    // at least one item, so the handler keeps it checked.
+                    chkAllowOnly.Checked = true;
+                }
+            }
+        }
+        else
+        {
+            MessageBox.Show("不存在的IP地址");
+        }
+    }
+
+    private void btnClose_Click(object d, System.EventArgs e)
+    {
+        // Close
+        this.Close();
+    }
+
+    /// <summary>
+    /// 保存访问列表
+    /// </summary>
+    /// <param name="d"></param>
+    /// <param name="e"></param>
+    private void btnApply_Click(object d, System.EventArgs e)
+    {
+        List<string> l1 = new();
+        foreach (string s in lstAllowIp.Items)
+        {
+            bool flag4 = s.Trim() == "";
+            if (!flag4)
+            {
+                // Entries are saved uppercased, matching the uppercased local IP put into the text
+                // box on load.
+                l1.Add(s.ToUpper());
+            }
+        }
+        string m1 = "已成功将所选的IP添加至防火墙允许规则中！";
+        bool flag = chkAllowOnly.Checked == false;
+        if (flag)
+        {
+            m1 = ResourceStrings.OjNfvv593R(20864);
+        }
+        // Allow-only with no usable entries is not saved as such: the box is cleared and the
+        // prompt explains open access instead. Entries that are blank after trimming do not count,
+        // so a list of only blanks lands here too.
+        bool flag9 = chkAllowOnly.Checked && l1.Count < 1;
+        if (flag9)
+        {
+            m1 = "按照添加规则，将允许除此规则外的任何主机访问，并将执行以下操作：\n\n" +
+                "1、将“ 访问列表 ”中带IPv4和IPv6的IP添加至防火墙的出站(Outbound)、入站(Inbound)规则中，实现自由访问\n" +
+                "2、取消 RDP远程桌面的 专用列表所有的IP，使任何人均可访问\n\n" +
+                "需要特别注意，请勿公开您的本机IP，以防被黑客攻击。";
+            // This must run before the save below, which reads the box state.
+            chkAllowOnly.Checked = false;
+        }
+        // Answering No leaves settings and the form untouched; nothing is written until Yes.
+        bool flag10 = MessageBox.Show(this, m1, "提示信息", MessageBoxButtons.YesNo) == DialogResult.No;
+        if (flag10)
+        {
+            return;
+        }
+        string[] array = l1.ToArray();
+        clsRDHReg.RdpAllowList = array;
+        clsRDHReg.RdpAllowEnable = chkAllowOnly.Checked;
+        this.Close();
+    }
+
+    private void MeasureAllowListRead(object d, EventArgs e)
+    {
+        Stopwatch stopwatch = new Stopwatch();
+        stopwatch.Start();
+        for (int j = 0; j < 100; j++)
+        {
+            string[] arr = clsRDHReg.RdpAllowList;
+        }
+        long elapsedMilliseconds = stopwatch.ElapsedMilliseconds;
+    }
+
+    private void chkAllowOnly_CheckedChanged(object d, EventArgs e)
+    {
+        bool flag = chkAllowOnly.Checked && lstAllowIp.Items.Count < 1;
+        if (flag)
+        {
+            MsgBox.ShowOk("提示信息", "如果不选择提供规则，所有连接到RDP (3389)都将被阻止。", this);
+            // Unchecking here raises this handler again, but the condition is then false, so it
+            // does not loop. Allow-only mode is never left on while the list is empty.
+            chkAllowOnly.Checked = false;
+        }
+    }
+
+    private void lblDeleteSelected_Click(object d, EventArgs e)
+    {
+        // Delete
+        RemoveSelectedItems();
+    }
+
+    private void RemoveSelectedItems()
+    {
+        bool flag2 = lstAllowIp.Items.Count < 1;
+        if (flag2)
+        {
+            MsgBox.ShowOk("提示信息", "规则清空", this);
+            return;
+        }
+        bool flag3 = lstAllowIp.SelectedItems.Count < 1;
+        if (flag3)
+        {
+            MsgBox.ShowOk("提示信息", ResourceStrings.OjNfvv593R(20318), this);
+            return;
+        }
+        // Walk the selection from the last index down, because each removal also drops the item
+        // from SelectedItems; counting upward would shift indexes and skip or overrun entries.
+        int num = lstAllowIp.SelectedItems.Count - 1;
+        while (true)
+        {
+            bool flag = num > -1;
+            if (flag)
+            {
+                lstAllowIp.Items.Remove(lstAllowIp.SelectedItems[num]);
+                num--;
+            }
+            else
+            {
+                break;
+            }
+        }
+    }
+
+    private void menuDelete_Click(object d, EventArgs e)
+    {
+        // Del
+        RemoveSelectedItems();
+    }
+
+    private void lnkOpen_Click(object d, EventArgs e)
+    {
+        Process.Start(ResourceStrings.OjNfvv593R(20344));
+    }
+}
