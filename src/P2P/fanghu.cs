@@ -181,7 +181,7 @@ namespace P2P
 			checkGrid2HeaderStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			checkGrid2HeaderStyle.BackColor = Color.White;
 			checkGrid2HeaderStyle.Font = new Font(ResourceStrings.OjNfvv593R(7194), 12f, FontStyle.Regular, GraphicsUnit.Point, 134);
-			checkGrid2HeaderStyle.ForeColor = SystemColors.ControlLightLight;
+			checkGrid2HeaderStyle.ForeColor = SystemColors.WindowText;
 			checkGrid2HeaderStyle.SelectionBackColor = Color.FromArgb(0, 192, 0);
 			checkGrid2HeaderStyle.SelectionForeColor = SystemColors.HighlightText;
 			checkGrid2HeaderStyle.WrapMode = DataGridViewTriState.True;
@@ -633,5 +633,47 @@ namespace P2P
 			tabPanel.ResumeLayout(false);
 			ResumeLayout(false);
 		}
+
+		private IContainer components;
+		private Panel mainPanel;
+		private DataGridView checkGrid3;
+		private DataGridViewCheckBoxColumn checkGrid3SelectColumn;
+		private DataGridViewTextBoxColumn checkGrid3Column1;
+		private DataGridViewTextBoxColumn checkGrid3Column2;
+		private DataGridViewTextBoxColumn checkGrid3Column3;
+		private DataGridView checkGrid2;
+		private DataGridViewCheckBoxColumn checkGrid2SelectColumn;
+		private DataGridViewTextBoxColumn checkGrid2Column1;
+		private DataGridViewTextBoxColumn checkGrid2Column2;
+		private DataGridViewTextBoxColumn checkGrid2Column3;
+		private DataGridView checkGrid1;
+		private DataGridViewCheckBoxColumn checkGrid1SelectColumn;
+		private DataGridViewTextBoxColumn checkGrid1Column1;
+		private DataGridViewTextBoxColumn checkGrid1Column2;
+		private DataGridViewTextBoxColumn checkGrid1Column3;
+		private DataGridView listGrid2;
+		private DataGridViewTextBoxColumn listGrid2ValueColumn;
+		private DataGridViewButtonColumn listGrid2ButtonColumn;
+		private DataGridView listGrid1;
+		private DataGridViewTextBoxColumn listGrid1ValueColumn;
+		private DataGridViewButtonColumn listGrid1ButtonColumn;
+		private Panel toolbarPanel;
+		private Label hintLabel;
+		private TextBox valueTextBox;
+		private SELDABEX.RoundLabel toolbarButton1;
+		private SELDABEX.RoundLabel toolbarButton2;
+		private SELDABEX.RoundLabel toolbarButton3;
+		private CheckBox toolbarCheckBox;
+		private Panel optionsPanel;
+		private CheckBox optionCheckBox1;
+		private SELDABEX.RoundLabel optionButton;
+		private CheckBox optionCheckBox2;
+		private Panel separatorPanel;
+		private Panel tabPanel;
+		private SELDABEX.RoundLabel tabLabel5;
+		private SELDABEX.RoundLabel tabLabel3;
+		private SELDABEX.RoundLabel tabLabel4;
+		private SELDABEX.RoundLabel tabLabel2;
+		private SELDABEX.RoundLabel tabLabel1;
 	}
 }

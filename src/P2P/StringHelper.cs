@@ -1,0 +1,30 @@
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+
+namespace P2P;
+internal static class StringHelper
+{
+    internal static class OjgU5v61jZ3MtsBkYX
+    {
+        /// <summary>
+        /// 本机IP：第一个已启用、非回环网卡的IPv4地址；没有时返回不存在的IP标记
+        /// </summary>
+        public static string rBUC6f7hDU()
+        {
+            foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
+            {
+                bool flag = ni.OperationalStatus == OperationalStatus.Up && ni.NetworkInterfaceType != NetworkInterfaceType.Loopback;
+                if (flag)
+                {
+                    UnicastIPAddressInformation a = ni.GetIPProperties().UnicastAddresses.FirstOrDefault(u => u.Address.AddressFamily == AddressFamily.InterNetwork);
+                    if (a != null)
+                    {
+                        return a.Address.ToString();
+                    }
+                }
+            }
+            return ResourceStrings.OjNfvv593R(368);
+        }
+    }
+}

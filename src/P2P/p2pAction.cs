@@ -1,0 +1,10 @@
+namespace P2P
+{
+    /// <summary>
+    /// 消息类型
+    /// </summary>
+    public enum p2pAction
+    {
+        NormalMsg
+    }
+}
