@@ -222,6 +222,7 @@ partial class Form1
         this.ShowTitle = true;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "VALRAVIA";
+        this.Load += new System.EventHandler(this.Form1_Load);
         this.Controls.SetChildIndex(this.btnAddIp, 0);
         this.Controls.SetChildIndex(this.btnHiddenAdd, 0);
         this.Controls.SetChildIndex(this.btnApply, 0);

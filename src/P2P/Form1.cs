@@ -50,13 +50,11 @@ public partial class Form1 : FWin
     private void btnAddIp_Click(object d, EventArgs e)
     {
         // Add IP
-        string text = txtIp.Text;
+        string text = txtIp.Text.Trim();
         bool flag = text.Contains(ResourceStrings.OjNfvv593R(368));
         if (!flag)
         {
-            // The duplicate test is an exact string match, so entries that differ only in case or
-            // surrounding spaces both get added.
-            bool flag4 = lstAllowIp.Items.Contains(text);
+            bool flag4 = lstAllowIp.Items.Cast<string>().Any(s => string.Equals(s, text, StringComparison.OrdinalIgnoreCase));
             if (flag4)
             {
                 MessageBox.Show("IP已存在！");
@@ -128,14 +126,17 @@ public partial class Form1 : FWin
                 "1、将“ 访问列表 ”中带IPv4和IPv6的IP添加至防火墙的出站(Outbound)、入站(Inbound)规则中，实现自由访问\n" +
                 "2、取消 RDP远程桌面的 专用列表所有的IP，使任何人均可访问\n\n" +
                 "需要特别注意，请勿公开您的本机IP，以防被黑客攻击。";
-            // This must run before the save below, which reads the box state.
-            chkAllowOnly.Checked = false;
         }
         // Answering No leaves settings and the form untouched; nothing is written until Yes.
         bool flag10 = MessageBox.Show(this, m1, "提示信息", MessageBoxButtons.YesNo) == DialogResult.No;
         if (flag10)
         {
             return;
+        }
+        if (flag9)
+        {
+            // This must run before the save below, which reads the box state.
+            chkAllowOnly.Checked = false;
         }
         string[] array = l1.ToArray();
         clsRDHReg.RdpAllowList = array;
