@@ -139,29 +139,30 @@ namespace P2P
                 iFindPoint = MsgContent.IndexOf("</>", iPoint);
                 MsgParam[0] = (string)MsgContent.Substring(iPoint, iFindPoint - iPoint);
 
-                iPoint = iFindPoint;
+                // "</>" is three characters long, so each next field starts at iPoint + 1.
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[1] = (string)MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
 
-                iPoint = iFindPoint;
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[2] = (string)MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
 
 
-                iPoint = iFindPoint;
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[3] = (string)MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
 
-                iPoint = iFindPoint;
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[4] = (string)MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
-                iPoint = iFindPoint;
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[5] = (string)MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
-                iPoint = iFindPoint;
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[6] = MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
-                iPoint = iFindPoint;
+                iPoint = iFindPoint + 2;
                 iFindPoint = MsgContent.IndexOf("</>", iPoint + 1);
                 MsgParam[7] = (string)MsgContent.Substring(iPoint + 1, iFindPoint - iPoint - 1);
 
@@ -444,7 +445,7 @@ namespace P2P
         {
 
             bool IsLost;
-            if (Message.EndsWith("USER_LOST:"))
+            if (Message.StartsWith("USER_LOST:"))
             {
                 IsLost = true;
             }
