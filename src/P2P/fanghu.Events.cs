@@ -10,15 +10,16 @@ public partial class fanghu
 {
     private int shownTab;
 
-    public fanghu()
-    {
-        this.InitializeComponent();
-    }
-
     /// <summary>
     /// The grids in tab order; a grid's rows are saved under its field name.
     /// </summary>
-    private DataGridView[] Grids => new[] { listGrid1, listGrid2, checkGrid1, checkGrid2, checkGrid3 };
+    private readonly DataGridView[] Grids;
+
+    public fanghu()
+    {
+        this.InitializeComponent();
+        Grids = new[] { listGrid1, listGrid2, checkGrid1, checkGrid2, checkGrid3 };
+    }
 
     private static readonly string[] GridNames = { nameof(listGrid1), nameof(listGrid2), nameof(checkGrid1), nameof(checkGrid2), nameof(checkGrid3) };
 
