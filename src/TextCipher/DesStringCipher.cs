@@ -11,6 +11,7 @@ namespace TextCipher
             byte[] keyBytes;
             byte[] ivBytes;
             DESCryptoServiceProvider des;
+            ICryptoTransform transform;
             MemoryStream memory;
             CryptoStream crypto;
             StreamWriter writer;
@@ -20,13 +21,18 @@ namespace TextCipher
             ivBytes = (byte[])EncodeString(Encoding.UTF8, iv);
             des = new DESCryptoServiceProvider();
             memory = new MemoryStream();
-            crypto = new CryptoStream((Stream)memory, (ICryptoTransform)CreateEncryptorFor(des, keyBytes, ivBytes), CryptoStreamMode.Write);
+            transform = (ICryptoTransform)CreateEncryptorFor(des, keyBytes, ivBytes);
+            crypto = new CryptoStream((Stream)memory, transform, CryptoStreamMode.Write);
             writer = new StreamWriter((Stream)crypto);
             writer.Write((string)plainText);
             FlushWriter(writer);
             FinishCryptoStream(crypto);
             FlushWriter(writer);
             result = Convert.ToBase64String(memory.GetBuffer(), 0, (int)GetStreamLength(memory));
+            // Closing the writer closes the crypto stream and memory; neither disposes the transform.
+            writer.Dispose();
+            transform.Dispose();
+            des.Dispose();
             return result;
         }
 
@@ -36,6 +42,7 @@ namespace TextCipher
             byte[] ivBytes;
             byte[] data;
             DESCryptoServiceProvider des;
+            ICryptoTransform transform;
             MemoryStream memory;
             CryptoStream crypto;
             StreamReader reader;
@@ -53,9 +60,20 @@ namespace TextCipher
             }
             des = new DESCryptoServiceProvider();
             memory = new MemoryStream(data);
-            crypto = new CryptoStream((Stream)memory, (ICryptoTransform)CreateDecryptorFor(des, keyBytes, ivBytes), CryptoStreamMode.Read);
+            transform = (ICryptoTransform)CreateDecryptorFor(des, keyBytes, ivBytes);
+            crypto = new CryptoStream((Stream)memory, transform, CryptoStreamMode.Read);
             reader = new StreamReader((Stream)crypto);
-            result = (string)ReadAllText(reader);
+            try
+            {
+                result = (string)ReadAllText(reader);
+                // Not in finally: after a failed read, disposing the stream throws over the first error.
+                reader.Dispose();
+            }
+            finally
+            {
+                transform.Dispose();
+                des.Dispose();
+            }
             return result;
         }
 
