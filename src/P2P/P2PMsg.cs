@@ -406,12 +406,15 @@ namespace P2P
         /// 讲字节转换为消息
         /// </summary>
         /// <param name="_msgBts"></param>
-        /// <returns></returns>
+        /// <returns>字节不完整或无法解析时为 null</returns>
         public static P2PMsg prase(byte[] _msgBts)
         {
             P2PMsg d = new P2PMsg();
 
-            d.FromBts(_msgBts);
+            if (!d.FromBts(_msgBts))
+            {
+                d = null;
+            }
 
             return d;
 
