@@ -4,5 +4,5 @@ namespace P2P;
 
 internal static class ResourceStrings
 {
-    public static string OjNfvv593R(int n) => n.ToString();
+    public static string Get(int n) => n.ToString();
 }

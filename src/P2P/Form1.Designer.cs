@@ -211,7 +211,7 @@ partial class Form1
         this.Controls.Add(this.lstAllowIp);
         this.Controls.Add(this.btnAddIp);
         this.Font = new System.Drawing.Font("微软雅黑", 12F);
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(ResourceStrings.OjNfvv593R(8296))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(ResourceStrings.Get(8296))));
         this.Margin = new System.Windows.Forms.Padding(4);
         this.Name = "Form1";
         this.ShowBorderLine = true;

@@ -51,7 +51,7 @@ public partial class Form1 : FWin
     {
         // Add IP
         string text = txtIp.Text.Trim();
-        bool flag = text.Contains(ResourceStrings.OjNfvv593R(368));
+        bool flag = text.Contains(ResourceStrings.Get(368));
         if (!flag)
         {
             bool flag4 = lstAllowIp.Items.Cast<string>().Any(s => string.Equals(s, text, StringComparison.OrdinalIgnoreCase));
@@ -114,7 +114,7 @@ public partial class Form1 : FWin
         bool flag = chkAllowOnly.Checked == false;
         if (flag)
         {
-            m1 = ResourceStrings.OjNfvv593R(20864);
+            m1 = ResourceStrings.Get(20864);
         }
         // Allow-only with no usable entries is not saved as such: the box is cleared and the
         // prompt explains open access instead. Entries that are blank after trimming do not count,
@@ -184,7 +184,7 @@ public partial class Form1 : FWin
         bool flag3 = lstAllowIp.SelectedItems.Count < 1;
         if (flag3)
         {
-            MsgBox.ShowOk("提示信息", ResourceStrings.OjNfvv593R(20318), this);
+            MsgBox.ShowOk("提示信息", ResourceStrings.Get(20318), this);
             return;
         }
         // Walk the selection from the last index down, because each removal also drops the item
@@ -213,6 +213,6 @@ public partial class Form1 : FWin
 
     private void lnkOpen_Click(object d, EventArgs e)
     {
-        Process.Start(ResourceStrings.OjNfvv593R(20344));
+        Process.Start(ResourceStrings.Get(20344));
     }
 }

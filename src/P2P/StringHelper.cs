@@ -24,7 +24,7 @@ internal static class StringHelper
                     }
                 }
             }
-            return ResourceStrings.OjNfvv593R(368);
+            return ResourceStrings.Get(368);
         }
     }
 }

@@ -48,7 +48,7 @@ public class Form1Tests : UiTest
     public void AddRefusesTheMarkerAndAListedAddressInAnyCaseOrSpacing()
     {
         form.Show();
-        Assert.Equal(new[] { "不存在的IP地址" }, Answer(DialogResult.OK, () => AddIp(ResourceStrings.OjNfvv593R(368))));
+        Assert.Equal(new[] { "不存在的IP地址" }, Answer(DialogResult.OK, () => AddIp(ResourceStrings.Get(368))));
         Assert.Equal(new[] { "IP已存在！" }, Answer(DialogResult.OK, () => AddIp(" fe80::1 ")));
         Assert.Equal(new[] { "FE80::1" }, Items);
         Assert.False(AllowOnly.Checked);
