@@ -18,7 +18,7 @@ public partial class Form1 : FWin
     private void Form1_Load(object d, EventArgs e)
     {
         ShowMax = false;
-        txtIp.Text = StringHelper.OjgU5v61jZ3MtsBkYX.rBUC6f7hDU().ToUpper();
+        txtIp.Text = StringHelper.Network.GetLocalIp().ToUpper();
 
         // Clear first so the list shows only the saved entries, in their saved order.
         lstAllowIp.Items.Clear();

@@ -5,12 +5,12 @@ using System.Net.Sockets;
 namespace P2P;
 internal static class StringHelper
 {
-    internal static class OjgU5v61jZ3MtsBkYX
+    internal static class Network
     {
         /// <summary>
         /// 本机IP：第一个已启用、非回环网卡的IPv4地址；没有时返回不存在的IP标记
         /// </summary>
-        public static string rBUC6f7hDU()
+        public static string GetLocalIp()
         {
             foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
             {

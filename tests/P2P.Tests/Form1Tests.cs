@@ -29,7 +29,7 @@ public class Form1Tests : UiTest
     {
         clsRDHReg.RdpAllowEnable = true;
         form.Show();
-        Assert.Equal(StringHelper.OjgU5v61jZ3MtsBkYX.rBUC6f7hDU().ToUpper(), Field<TextBox>(form, "txtIp").Text);
+        Assert.Equal(StringHelper.Network.GetLocalIp().ToUpper(), Field<TextBox>(form, "txtIp").Text);
         Assert.Equal(new[] { "FE80::1" }, Items);
         Assert.True(AllowOnly.Checked);
         Assert.False(form.ShowMax);
