@@ -17,13 +17,13 @@ namespace TextCipher
             StreamWriter writer;
             string result;
 
-            keyBytes = (byte[])EncodeString(GetUtf8Encoding(), key);
-            ivBytes = (byte[])EncodeString(Encoding.UTF8, iv);
+            keyBytes = EncodeString(GetUtf8Encoding(), (string)key);
+            ivBytes = EncodeString(Encoding.UTF8, (string)iv);
             des = new DESCryptoServiceProvider();
             memory = new MemoryStream();
-            transform = (ICryptoTransform)CreateEncryptorFor(des, keyBytes, ivBytes);
-            crypto = new CryptoStream((Stream)memory, transform, CryptoStreamMode.Write);
-            writer = new StreamWriter((Stream)crypto);
+            transform = CreateEncryptorFor(des, keyBytes, ivBytes);
+            crypto = new CryptoStream(memory, transform, CryptoStreamMode.Write);
+            writer = new StreamWriter(crypto);
             writer.Write((string)plainText);
             FlushWriter(writer);
             FinishCryptoStream(crypto);
@@ -48,11 +48,11 @@ namespace TextCipher
             StreamReader reader;
             string result;
 
-            keyBytes = (byte[])EncodeString(GetUtf8Encoding(), key);
-            ivBytes = (byte[])EncodeString(GetUtf8Encoding(), iv);
+            keyBytes = EncodeString(GetUtf8Encoding(), (string)key);
+            ivBytes = EncodeString(GetUtf8Encoding(), (string)iv);
             try
             {
-                data = (byte[])DecodeBase64(cipherText);
+                data = DecodeBase64((string)cipherText);
             }
             catch
             {
@@ -60,12 +60,12 @@ namespace TextCipher
             }
             des = new DESCryptoServiceProvider();
             memory = new MemoryStream(data);
-            transform = (ICryptoTransform)CreateDecryptorFor(des, keyBytes, ivBytes);
-            crypto = new CryptoStream((Stream)memory, transform, CryptoStreamMode.Read);
-            reader = new StreamReader((Stream)crypto);
+            transform = CreateDecryptorFor(des, keyBytes, ivBytes);
+            crypto = new CryptoStream(memory, transform, CryptoStreamMode.Read);
+            reader = new StreamReader(crypto);
             try
             {
-                result = (string)ReadAllText(reader);
+                result = ReadAllText(reader);
                 // Not in finally: after a failed read, disposing the stream throws over the first error.
                 reader.Dispose();
             }
@@ -77,20 +77,20 @@ namespace TextCipher
             return result;
         }
 
-        internal static object GetUtf8Encoding()
+        internal static Encoding GetUtf8Encoding()
         {
-            return (Encoding)Encoding.UTF8;
+            return Encoding.UTF8;
         }
-        internal static object EncodeString(object d, object e) => ((Encoding)d).GetBytes((string)e);
-        internal static object CreateEncryptorFor(object d, object e, object m) => ((SymmetricAlgorithm)d).CreateEncryptor((byte[])e, (byte[])m);
-        internal static void FlushWriter(object d) => ((TextWriter)d).Flush();
-        internal static void FinishCryptoStream(object d) => ((CryptoStream)d).FlushFinalBlock();
-        internal static long GetStreamLength(object d) => ((Stream)d).Length;
-        internal static object DecodeBase64(object d)
+        internal static byte[] EncodeString(Encoding encoding, string text) => encoding.GetBytes(text);
+        internal static ICryptoTransform CreateEncryptorFor(SymmetricAlgorithm algorithm, byte[] key, byte[] iv) => algorithm.CreateEncryptor(key, iv);
+        internal static void FlushWriter(TextWriter writer) => writer.Flush();
+        internal static void FinishCryptoStream(CryptoStream stream) => stream.FlushFinalBlock();
+        internal static long GetStreamLength(Stream stream) => stream.Length;
+        internal static byte[] DecodeBase64(string text)
         {
-            return (byte[])Convert.FromBase64String((string)d);
+            return Convert.FromBase64String(text);
         }
-        internal static object CreateDecryptorFor(object d, object e, object m) => ((SymmetricAlgorithm)d).CreateDecryptor((byte[])e, (byte[])m);
-        internal static object ReadAllText(object d) => ((TextReader)d).ReadToEnd();
+        internal static ICryptoTransform CreateDecryptorFor(SymmetricAlgorithm algorithm, byte[] key, byte[] iv) => algorithm.CreateDecryptor(key, iv);
+        internal static string ReadAllText(TextReader reader) => reader.ReadToEnd();
     }
 }
