@@ -25,19 +25,16 @@ public partial class Form1 : FWin
         string[] strArr = clsRDHReg.RdpAllowList;
         for (int i = 0; i < strArr.Length; i++)
         {
-            string s = strArr[i];
-            lstAllowIp.Items.Add(s);
+            lstAllowIp.Items.Add(strArr[i]);
         }
         // Load the mode after the list so the CheckedChanged check sees the filled list and does
         // not reset the box.
-        bool e1 = clsRDHReg.RdpAllowEnable;
-        chkAllowOnly.Checked = e1;
+        chkAllowOnly.Checked = clsRDHReg.RdpAllowEnable;
     }
     private void lstAllowIp_KeyDown(object d, KeyEventArgs e)
     {
         // Remove Selected IP
-        bool flag = e.KeyCode == Keys.Delete;
-        if (flag)
+        if (e.KeyCode == Keys.Delete)
         {
             RemoveSelectedItems();
         }
@@ -51,28 +48,23 @@ public partial class Form1 : FWin
     {
         // Add IP
         string text = txtIp.Text.Trim();
-        bool flag = text.Contains(ResourceStrings.Get(368));
-        if (!flag)
+        if (!text.Contains(ResourceStrings.Get(368)))
         {
-            bool flag4 = lstAllowIp.Items.Cast<string>().Any(s => string.Equals(s, text, StringComparison.OrdinalIgnoreCase));
-            if (flag4)
+            if (lstAllowIp.Items.Cast<string>().Any(s => string.Equals(s, text, StringComparison.OrdinalIgnoreCase)))
             {
                 MessageBox.Show("IP已存在！");
             }
             else
             {
-                bool flag2 = lstAllowIp.Items.Count > 0;
-                if (flag2)
+                if (lstAllowIp.Items.Count > 0)
                 {
-                    bool flag3 = lstAllowIp.Items[0] == "";
-                    if (flag3)
+                    if (lstAllowIp.Items[0] == "")
                     {
                         lstAllowIp.Items.Remove(lstAllowIp.Items[0]);
                     }
                 }
                 lstAllowIp.Items.Add(text);
-                bool flag5 = lstAllowIp.Items.Count > 0;
-                if (flag5)
+                if (lstAllowIp.Items.Count > 0)
                 {
                     // Checking the box here raises chkAllowOnly_CheckedChanged; the list now has
                     // at least one item, so the handler keeps it checked.
@@ -102,8 +94,7 @@ public partial class Form1 : FWin
         List<string> l1 = new();
         foreach (string s in lstAllowIp.Items)
         {
-            bool flag4 = s.Trim() == "";
-            if (!flag4)
+            if (s.Trim() != "")
             {
                 // Entries are saved uppercased, matching the uppercased local IP put into the text
                 // box on load.
@@ -111,8 +102,7 @@ public partial class Form1 : FWin
             }
         }
         string m1 = "已成功将所选的IP添加至防火墙允许规则中！";
-        bool flag = chkAllowOnly.Checked == false;
-        if (flag)
+        if (chkAllowOnly.Checked == false)
         {
             m1 = ResourceStrings.Get(20864);
         }
@@ -128,8 +118,7 @@ public partial class Form1 : FWin
                 "需要特别注意，请勿公开您的本机IP，以防被黑客攻击。";
         }
         // Answering No leaves settings and the form untouched; nothing is written until Yes.
-        bool flag10 = MessageBox.Show(this, m1, "提示信息", MessageBoxButtons.YesNo) == DialogResult.No;
-        if (flag10)
+        if (MessageBox.Show(this, m1, "提示信息", MessageBoxButtons.YesNo) == DialogResult.No)
         {
             return;
         }
@@ -138,8 +127,7 @@ public partial class Form1 : FWin
             // This must run before the save below, which reads the box state.
             chkAllowOnly.Checked = false;
         }
-        string[] array = l1.ToArray();
-        clsRDHReg.RdpAllowList = array;
+        clsRDHReg.RdpAllowList = l1.ToArray();
         clsRDHReg.RdpAllowEnable = chkAllowOnly.Checked;
         this.Close();
     }
@@ -157,8 +145,7 @@ public partial class Form1 : FWin
 
     private void chkAllowOnly_CheckedChanged(object d, EventArgs e)
     {
-        bool flag = chkAllowOnly.Checked && lstAllowIp.Items.Count < 1;
-        if (flag)
+        if (chkAllowOnly.Checked && lstAllowIp.Items.Count < 1)
         {
             MsgBox.ShowOk("提示信息", "如果不选择提供规则，所有连接到RDP (3389)都将被阻止。", this);
             // Unchecking here raises this handler again, but the condition is then false, so it
@@ -175,14 +162,12 @@ public partial class Form1 : FWin
 
     private void RemoveSelectedItems()
     {
-        bool flag2 = lstAllowIp.Items.Count < 1;
-        if (flag2)
+        if (lstAllowIp.Items.Count < 1)
         {
             MsgBox.ShowOk("提示信息", "规则清空", this);
             return;
         }
-        bool flag3 = lstAllowIp.SelectedItems.Count < 1;
-        if (flag3)
+        if (lstAllowIp.SelectedItems.Count < 1)
         {
             MsgBox.ShowOk("提示信息", ResourceStrings.Get(20318), this);
             return;
@@ -192,8 +177,7 @@ public partial class Form1 : FWin
         int num = lstAllowIp.SelectedItems.Count - 1;
         while (true)
         {
-            bool flag = num > -1;
-            if (flag)
+            if (num > -1)
             {
                 lstAllowIp.Items.Remove(lstAllowIp.SelectedItems[num]);
                 num--;
