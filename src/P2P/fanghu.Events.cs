@@ -71,10 +71,10 @@ public partial class fanghu
         RoundLabel[] tabs = { tabLabel1, tabLabel2, tabLabel3, tabLabel4, tabLabel5 };
         for (int i = 0; i < tabs.Length; i++)
         {
-            bool flag = i == n;
-            tabs[i].BackColor = tabs[i].BorderColor = flag ? Color.FromArgb(93, 189, 118) : Color.FromArgb(223, 242, 228);
-            tabs[i].ForeColor = flag ? Color.White : SystemColors.ControlText;
-            Grids[i].Visible = flag;
+            bool shown = i == n;
+            tabs[i].BackColor = tabs[i].BorderColor = shown ? Color.FromArgb(93, 189, 118) : Color.FromArgb(223, 242, 228);
+            tabs[i].ForeColor = shown ? Color.White : SystemColors.ControlText;
+            Grids[i].Visible = shown;
         }
     }
 
@@ -108,12 +108,12 @@ public partial class fanghu
         DataGridView grid = Grids[shownTab];
         string text = valueTextBox.Text.Trim();
         int col = IsCheckGrid(grid) ? 2 : 0;
-        bool flag = grid.Rows.Cast<DataGridViewRow>().Any(r => string.Equals((string)r.Cells[col].Value, text, StringComparison.OrdinalIgnoreCase));
+        bool held = grid.Rows.Cast<DataGridViewRow>().Any(r => string.Equals((string)r.Cells[col].Value, text, StringComparison.OrdinalIgnoreCase));
         if (text == "")
         {
             MsgBox.ShowOk("提示信息", "请输入内容", this);
         }
-        else if (flag)
+        else if (held)
         {
             MsgBox.ShowOk("提示信息", "已存在！", this);
         }
@@ -129,8 +129,8 @@ public partial class fanghu
     private void toolbarButton2_Click(object d, EventArgs e)
     {
         DataGridView grid = Grids[shownTab];
-        bool flag = IsCheckGrid(grid);
-        List<DataGridViewRow> rows = grid.Rows.Cast<DataGridViewRow>().Where(r => flag ? Equals(r.Cells[0].Value, true) : r == grid.CurrentRow).ToList();
+        bool ticks = IsCheckGrid(grid);
+        List<DataGridViewRow> rows = grid.Rows.Cast<DataGridViewRow>().Where(r => ticks ? Equals(r.Cells[0].Value, true) : r == grid.CurrentRow).ToList();
         if (rows.Count < 1)
         {
             MsgBox.ShowOk("提示信息", "请选择要删除的项", this);
@@ -140,7 +140,7 @@ public partial class fanghu
         {
             grid.Rows.Remove(r);
         }
-        for (int i = 0; flag && i < grid.Rows.Count; i++)
+        for (int i = 0; ticks && i < grid.Rows.Count; i++)
         {
             grid.Rows[i].Cells[1].Value = i + 1;
         }
@@ -154,9 +154,9 @@ public partial class fanghu
         for (int i = 0; i < Grids.Length; i++)
         {
             DataGridView grid = Grids[i];
-            bool flag = IsCheckGrid(grid);
+            bool ticks = IsCheckGrid(grid);
             string[] array = grid.Rows.Cast<DataGridViewRow>()
-                .SelectMany(r => flag ? new[] { (string)r.Cells[2].Value, (string)r.Cells[3].Value } : new[] { (string)r.Cells[0].Value })
+                .SelectMany(r => ticks ? new[] { (string)r.Cells[2].Value, (string)r.Cells[3].Value } : new[] { (string)r.Cells[0].Value })
                 .ToArray();
             clsRDHReg.SetList(GridNames[i], array);
         }
@@ -176,8 +176,7 @@ public partial class fanghu
 
     private void RemoveClickedRow(DataGridView grid, DataGridViewCellEventArgs e)
     {
-        bool flag = e.RowIndex >= 0 && e.ColumnIndex == 1;
-        if (flag)
+        if (e.RowIndex >= 0 && e.ColumnIndex == 1)
         {
             grid.Rows.RemoveAt(e.RowIndex);
         }
@@ -192,8 +191,7 @@ public partial class fanghu
     /// </summary>
     private void FlipTick(DataGridView grid, DataGridViewCellEventArgs e)
     {
-        bool flag = e.RowIndex >= 0 && e.ColumnIndex == 0;
-        if (flag)
+        if (e.RowIndex >= 0 && e.ColumnIndex == 0)
         {
             DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[0];
             cell.Value = !Equals(cell.Value, true);
