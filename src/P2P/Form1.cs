@@ -91,43 +91,43 @@ public partial class Form1 : FWin
     /// <param name="e"></param>
     private void btnApply_Click(object d, System.EventArgs e)
     {
-        List<string> l1 = new();
+        List<string> entries = new();
         foreach (string s in lstAllowIp.Items)
         {
             if (s.Trim() != "")
             {
                 // Entries are saved uppercased, matching the uppercased local IP put into the text
                 // box on load.
-                l1.Add(s.ToUpper());
+                entries.Add(s.ToUpper());
             }
         }
-        string m1 = "已成功将所选的IP添加至防火墙允许规则中！";
+        string message = "已成功将所选的IP添加至防火墙允许规则中！";
         if (chkAllowOnly.Checked == false)
         {
-            m1 = ResourceStrings.Get(20864);
+            message = ResourceStrings.Get(20864);
         }
         // Allow-only with no usable entries is not saved as such: the box is cleared and the
         // prompt explains open access instead. Entries that are blank after trimming do not count,
         // so a list of only blanks lands here too.
-        bool flag9 = chkAllowOnly.Checked && l1.Count < 1;
-        if (flag9)
+        bool noEntries = chkAllowOnly.Checked && entries.Count < 1;
+        if (noEntries)
         {
-            m1 = "按照添加规则，将允许除此规则外的任何主机访问，并将执行以下操作：\n\n" +
+            message = "按照添加规则，将允许除此规则外的任何主机访问，并将执行以下操作：\n\n" +
                 "1、将“ 访问列表 ”中带IPv4和IPv6的IP添加至防火墙的出站(Outbound)、入站(Inbound)规则中，实现自由访问\n" +
                 "2、取消 RDP远程桌面的 专用列表所有的IP，使任何人均可访问\n\n" +
                 "需要特别注意，请勿公开您的本机IP，以防被黑客攻击。";
         }
         // Answering No leaves settings and the form untouched; nothing is written until Yes.
-        if (MessageBox.Show(this, m1, "提示信息", MessageBoxButtons.YesNo) == DialogResult.No)
+        if (MessageBox.Show(this, message, "提示信息", MessageBoxButtons.YesNo) == DialogResult.No)
         {
             return;
         }
-        if (flag9)
+        if (noEntries)
         {
             // This must run before the save below, which reads the box state.
             chkAllowOnly.Checked = false;
         }
-        clsRDHReg.RdpAllowList = l1.ToArray();
+        clsRDHReg.RdpAllowList = entries.ToArray();
         clsRDHReg.RdpAllowEnable = chkAllowOnly.Checked;
         this.Close();
     }
